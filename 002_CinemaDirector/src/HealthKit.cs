@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class HealthKit : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    public void Health()
+    {
+
+    }
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class LevelLoad_unload : MonoBehaviour
+{
+  public string LevelLoadName;
+  public string LevelUnLoadName;
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            if (LevelLoadName!=string.Empty)
+            {
+                SceneManager.LoadSceneAsync(LevelLoadName, LoadSceneMode.Additive);
+            }
+            if (LevelUnLoadName != string.Empty)
+            {
+               SceneManager.UnloadSceneAsync(LevelUnLoadName);
+            }
+        }
+        }
+}
