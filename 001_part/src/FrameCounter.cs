@@ -5,6 +5,8 @@ using UnityEngine;
 [Serializable]
 public partial class FrameCounter : MonoBehaviour
 {
+	public int FPS;
+
 	public FrameCounter()
 	{
 	}

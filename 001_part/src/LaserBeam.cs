@@ -4,6 +4,9 @@ using UnityEngine;
 [Serializable]
 public partial class LaserBeam : MonoBehaviour
 {
+	public GameObject LaserOrigin;
+	public GameObject LaserTarget;
+
 	public LaserBeam()
 	{
 	}

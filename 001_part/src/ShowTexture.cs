@@ -4,6 +4,9 @@ using UnityEngine;
 [Serializable]
 public partial class ShowTexture : MonoBehaviour
 {
+	public bool show;
+	public Texture textureToShow;
+
 	public ShowTexture()
 	{
 	}

@@ -4,6 +4,10 @@ using UnityEngine;
 [Serializable]
 public partial class TiltWeapon : MonoBehaviour
 {
+	public float smooth;
+	public float tiltAngle;
+	public bool on;
+
 	public TiltWeapon()
 	{
 		smooth = 4f;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityStandardAssets.Characters.FirstPerson;
 
 public class DoorTrigger : MonoBehaviour {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityStandardAssets.Characters.ThirdPerson;
 using UnityStandardAssets.Characters.FirstPerson;
 
 /// <summary>
@@ -54,10 +53,7 @@ public class GaurdController : MonoBehaviour
         playerTransform = player.transform;
     }
 
-    /// <summary>
-    /// Lowercase, so Unity never calls this; raycastManager must be assigned in the inspector.
-    /// </summary>
-    void start()
+    void Start()
     {
         raycastManager = FindObjectOfType<HDK_RaycastManager>();
     }

@@ -33,19 +33,17 @@ public class IKControl : MonoBehaviour
 
                 if (rightHandObj != null)
                 {
-                    // The hand moved toward rightHandObj is the left hand, and only its position
-                    // is set.
-                    animator.SetIKPositionWeight(AvatarIKGoal.LeftHand, 1);
-                    animator.SetIKRotationWeight(AvatarIKGoal.LeftHand, 1);
-                    animator.SetIKPosition(AvatarIKGoal.LeftHand, rightHandObj.position);
+                    // Only the right hand's position is set.
+                    animator.SetIKPositionWeight(AvatarIKGoal.RightHand, 1);
+                    animator.SetIKRotationWeight(AvatarIKGoal.RightHand, 1);
+                    animator.SetIKPosition(AvatarIKGoal.RightHand, rightHandObj.position);
                 }
 
 
             }
             else
             {
-                // Turning off clears the right hand and the look weight; the left hand weights set
-                // above are not cleared here.
+                // Turning off clears the right hand and the look weight.
                 animator.SetIKPositionWeight(AvatarIKGoal.RightHand, 0);
                 animator.SetIKRotationWeight(AvatarIKGoal.RightHand, 0);
                 animator.SetLookAtWeight(0);

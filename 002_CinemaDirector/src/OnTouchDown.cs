@@ -9,7 +9,7 @@ public class OnTouchDown : MonoBehaviour
     void Update()
     {
         RaycastHit hit;
-        for (int i = 1; i < Input.touchCount; ++i)
+        for (int i = 0; i < Input.touchCount; ++i)
         {
             if (Input.GetTouch(i).phase.Equals(TouchPhase.Began))
             {

@@ -80,7 +80,7 @@ public class WildAnimalsAIWolf : MonoBehaviour
 
     }
 
-    void start ()
+    void Start ()
     {
 
         raycastManager = FindObjectOfType<HDK_RaycastManager>();

@@ -208,6 +208,7 @@ public class gamecontroller : MonoBehaviour
 			QualitySettings.SetQualityLevel (0);
 			if (ObjectsToDisableAtLowSettings != null) {
 				for (int i = 0, l = ObjectsToDisableAtLowSettings.Length; i < l; i++) {
+					ObjectsToDisableAtLowSettings [i].SetActive (false);
 				}
 			}
 		} else if (PlayerPrefs.GetInt ("QualitySettings") == 2) { 
