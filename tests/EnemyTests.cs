@@ -37,10 +37,12 @@ public class EnemyTests : World
 	public void ShotWolfChasesFromFarForFiveSecondsAndDiesOnceAtZero()
 	{
 		Player(0f, 50f);
+		UnityStandardAssets.Characters.FirstPerson.HDK_RaycastManager manager = Host.BuildObjectives();
 		WildAnimalsAIWolf wolf = Host.BuildWolf(Vector3.zero);
 		int deaths = 0;
 		wolf.OnDeath.AddListener(() => deaths++);
 		Engine.Frame();
+		Assert.Same(manager, wolf.raycastManager);
 		wolf.Damage(30);
 		Run(0.5f);
 		Assert.True(Flag(wolf, "isRun"));
