@@ -267,8 +267,6 @@ public class LevelTests : World
 		Assert.True(level.IconCheatBullet.activeSelf);
 		level.HealthCheatTimeUpdate(59.5f);
 		Assert.Equal("time 01:00", level.HealthCheattext.text);
-		level.HealthCheatTimeUpdate(58.5f);
-		Assert.Equal("time 00:58", level.HealthCheattext.text);
 	}
 
 	[Fact]

@@ -60,8 +60,6 @@ namespace UnityEngine
 				copy.Activate();
 			return copy;
 		}
-
-		public override string ToString() => name;
 	}
 
 	public sealed class GameObject : Object
@@ -75,8 +73,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; }
 		public GameObject gameObject => this;
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
@@ -268,8 +264,7 @@ namespace UnityEngine
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
 
-		public Transform parent { get => parentTransform; set => SetParent(value); }
-		public int childCount => children.Count;
+		public Transform parent => parentTransform;
 
 		public Vector3 position
 		{
