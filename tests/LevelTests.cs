@@ -87,6 +87,8 @@ public class LevelTests : World
 		gamecontroller level = Level();
 		level.LevelClear();
 		Assert.Equal(1, PlayerPrefs.GetInt("LevelsCleared"));
+		level.LevelClear();
+		Assert.Equal(1, PlayerPrefs.GetInt("LevelsCleared"));
 		PlayerPrefs.SetInt("LevelsCleared", 2);
 		level.LevelClear();
 		Assert.Equal(2, PlayerPrefs.GetInt("LevelsCleared"));
@@ -205,10 +207,12 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void FailedAdFlagShowsTheNoAdsPanelAndPlusButtonsAddACharge()
+	public void FailedAdShowsTheNoAdsPanelAndPlusButtonsAddACharge()
 	{
 		gamecontroller level = Level();
-		PlayerPrefs.SetInt("adFailed", 1);
+		Advertisement.ready = true;
+		Advertisement.result = ShowResult.Failed;
+		level.healthCountRewardAd();
 		Engine.Frame();
 		Assert.True(level.noAdsPanel.activeSelf);
 		level.healthAdsPanel.SetActive(true);

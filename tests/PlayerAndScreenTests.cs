@@ -158,7 +158,8 @@ public class PlayerAndScreenTests : World
 		int presses = 0;
 		button.AddComponent<TouchButton>().OnButtonPress.AddListener(() => presses++);
 		new GameObject("Touch").AddComponent<OnTouchDown>();
-		Input.SetTouches(new Touch { phase = TouchPhase.Began, position = new Vector2(960f, 540f) });
+		Box(10f).transform.position = new Vector3(10f, 0f, 10f);
+		Input.SetTouches(new Touch { phase = TouchPhase.Began, position = new Vector2(1500f, 540f) }, new Touch { phase = TouchPhase.Began, position = new Vector2(960f, 540f) });
 		Engine.Frame();
 		Assert.Equal(1, presses);
 		Input.SetTouches(new Touch { phase = TouchPhase.Moved, position = new Vector2(960f, 540f) }, new Touch { phase = TouchPhase.Began });

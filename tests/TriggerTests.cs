@@ -23,9 +23,9 @@ public class TriggerTests : World
 		Collider player = Player();
 		BoolCheckTrigger zone = Host.Build<BoolCheckTrigger>("Zone", z => z.mainDorKey = z.Bomb2 = true);
 		ObjectCheckBool pickup = Host.Build<ObjectCheckBool>("Pickup", p => p.SecondKey = true);
-		BoolCheckTrigger.JackUnlock = ObjectCheckBool.FirstKeyPick = true;
+		BoolCheckTrigger.JackUnlock = BoolCheckTrigger.NecklacUnlock = ObjectCheckBool.FirstKeyPick = true;
 		Engine.Frame();
-		Assert.False(BoolCheckTrigger.JackUnlock || ObjectCheckBool.FirstKeyPick);
+		Assert.False(BoolCheckTrigger.JackUnlock || BoolCheckTrigger.NecklacUnlock || ObjectCheckBool.FirstKeyPick);
 		Enter(zone, Tagged("Crawler"));
 		Assert.False(BoolCheckTrigger.mainDorKeyUnlock);
 		Enter(zone, player);

@@ -74,6 +74,7 @@ public class BoolCheckTrigger : MonoBehaviour
         Bomb2Unlock = false;
         Bomb3Unlock = false;
         Bomb4Unlock = false;
+        NecklacUnlock = false;
     }
 
     // Update is called once per frame

@@ -354,10 +354,10 @@ public class gamecontroller : MonoBehaviour
 			}
 		}
 		print ("levelclear");
-		// Progress only rises when this level's build index plus one is above the stored count and
-		// below 7. The stored value goes up by one, not to the index. For example, clearing build
+		// Progress only rises when this level's build index is above the stored count and its build
+		// index plus one is below 7. The stored value goes up by one, not to the index. For example, clearing build
 		// index 3 with LevelsCleared at 2 stores 3; replaying it stores nothing new.
-		if(SceneManager.GetActiveScene().buildIndex + 1 > PlayerPrefs.GetInt("LevelsCleared") && (SceneManager.GetActiveScene().buildIndex + 1) < 7)
+		if(SceneManager.GetActiveScene().buildIndex > PlayerPrefs.GetInt("LevelsCleared") && (SceneManager.GetActiveScene().buildIndex + 1) < 7)
 		PlayerPrefs.SetInt ("LevelsCleared", PlayerPrefs.GetInt ("LevelsCleared") + 1);
 		foreach (GameObject gameobjects in ObjectsToOff) {
 			gameobjects.SetActive (false);
@@ -685,7 +685,7 @@ public class gamecontroller : MonoBehaviour
 				{
 					// A finished video sets both flags, so Update grants one health charge and one
 					// bullet charge whichever button started the ad. Skipped and failed results
-					// grant nothing.
+					// grant nothing; a failed one sets adFailed, so Update opens the no-ads panel.
 					switch (result) {
 					case ShowResult.Finished:
 						PlayerPrefs.SetInt ("Healthfinished", 1);
@@ -694,7 +694,7 @@ public class gamecontroller : MonoBehaviour
 					case ShowResult.Skipped:
 						break;
 					case ShowResult.Failed:
-						
+						PlayerPrefs.SetInt ("adFailed", 1);
 						break;
 					}
 				}

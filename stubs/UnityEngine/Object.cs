@@ -180,7 +180,7 @@ namespace UnityEngine
 				if (!mb.destroyed && mb.Call(methodName, value))
 					received = true;
 			if (!received && options == SendMessageOptions.RequireReceiver)
-				throw new MissingMethodException("SendMessage " + methodName + " has no receiver on " + name);
+				Debug.Log("SendMessage " + methodName + " has no receiver on " + name);
 		}
 
 		internal bool Kept => keepOnLoad || transform.parent != null && transform.parent.gameObject.Kept;
