@@ -355,8 +355,8 @@ public class gamecontroller : MonoBehaviour
 		}
 		print ("levelclear");
 		// Progress only rises when this level's build index is above the stored count and its build
-		// index plus one is below 7. The stored value goes up by one, not to the index. For example, clearing build
-		// index 3 with LevelsCleared at 2 stores 3; replaying it stores nothing new.
+		// index plus one is below 7. The stored value goes up by one, not to the index. For example,
+		// clearing build index 3 with LevelsCleared at 2 stores 3; replaying it stores nothing new.
 		if(SceneManager.GetActiveScene().buildIndex > PlayerPrefs.GetInt("LevelsCleared") && (SceneManager.GetActiveScene().buildIndex + 1) < 7)
 		PlayerPrefs.SetInt ("LevelsCleared", PlayerPrefs.GetInt ("LevelsCleared") + 1);
 		foreach (GameObject gameobjects in ObjectsToOff) {

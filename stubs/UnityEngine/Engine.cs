@@ -80,7 +80,7 @@ namespace UnityEngine
 			Time.deltaTime = deltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.frameCount++;
-			Behaviour[] behaviours = GameObject.all.ToArray().SelectMany(g => g.components.OfType<Behaviour>()).ToArray();
+			Behaviour[] behaviours = GameObject.all.SelectMany(g => g.components.OfType<Behaviour>()).ToArray();
 			foreach (Behaviour b in behaviours)
 				if (!b.started && b.Runs)
 				{

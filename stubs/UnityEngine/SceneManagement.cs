@@ -30,7 +30,6 @@ namespace UnityEngine.SceneManagement
 	public static class SceneManager
 	{
 		static readonly List<string> buildList = new List<string>();
-		static readonly List<string> loaded = new List<string>();
 		static readonly List<AsyncOperation> pending = new List<AsyncOperation>();
 		static string active, loading;
 
@@ -41,8 +40,7 @@ namespace UnityEngine.SceneManagement
 		{
 			buildList.Clear();
 			buildList.AddRange(sceneNames);
-			loaded.Clear();
-			loaded.Add(active = sceneNames[0]);
+			active = sceneNames[0];
 		}
 
 		internal static string sceneForNewObjects => loading ?? active;
@@ -68,7 +66,6 @@ namespace UnityEngine.SceneManagement
 			{
 				foreach (GameObject go in GameObject.all.Where(g => g.scene == sceneName).ToArray())
 					go.DestroyTree();
-				loaded.Remove(sceneName);
 			});
 		}
 
@@ -87,10 +84,8 @@ namespace UnityEngine.SceneManagement
 			{
 				foreach (GameObject go in GameObject.all.Where(g => g.transform.parent == null && !g.Kept).ToArray())
 					go.DestroyTree();
-				loaded.Clear();
 				active = sceneName;
 			}
-			loaded.Add(sceneName);
 			loading = sceneName;
 			try
 			{
@@ -124,7 +119,6 @@ namespace UnityEngine.SceneManagement
 		internal static void Reset()
 		{
 			buildList.Clear();
-			loaded.Clear();
 			pending.Clear();
 			active = loading = null;
 			sceneLoaded = null;
