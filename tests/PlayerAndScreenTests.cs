@@ -178,6 +178,7 @@ public class PlayerAndScreenTests : World
 			s.ButtonTransition = 0.5f;
 		});
 		Scrollbar bar = slides.HorizontalScrollbar;
+		Input.touchSupported = true;
 		Engine.Frame();
 		slides.NextButton();
 		Engine.Frame();

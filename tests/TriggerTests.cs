@@ -110,7 +110,10 @@ public class TriggerTests : World
 			s.LevelLoadName = "HorrorEnvironment-2";
 			s.LevelUnLoadName = "Level2";
 		});
-		Enter(stream, Player());
+		Collider player = Player();
+		Enter(stream, player);
+		Run(0.1f);
+		Enter(stream, player);
 		Run(0.1f);
 		Assert.Equal(new[] { "Level2 Additive", "HorrorEnvironment-2 Additive" }, loads);
 		Assert.True(inLevel2 == null && stream != null);
@@ -288,13 +291,14 @@ public class TriggerTests : World
 	[Fact]
 	public void BombShowsDetonateOnTheThirdAndTheBlastHurtsThePlayerInside()
 	{
-		BombScript.bombCount = 0;
+		BombScript.bombCount = 2; // placed before the level restarted
 		BombScript bomb = Host.Build<BombScript>("Bomb", b =>
 		{
 			b.genrators = new[] { new GameObject("Generator").AddComponent<MeshRenderer>().gameObject };
 			b.c4Bombs = new[] { new GameObject("C4") };
 			b.LaserDoor.SetActive(true);
 		});
+		Engine.Frame();
 		bomb.BombIncrement();
 		bomb.BombIncrement();
 		Assert.False(bomb.DetonateButton.activeSelf);

@@ -3,7 +3,8 @@ using UnityEngine;
 public class BombScript : MonoBehaviour
 {
     /// <summary>
-    /// Static, so the count is shared across all instances and survives this object being disabled.
+    /// Static, so the count is shared across all instances and survives this object being disabled;
+    /// Start clears it, as statics outlive a scene reload.
     /// </summary>
     public static int bombCount;
     public GameObject DetonateButton;
@@ -16,7 +17,7 @@ public class BombScript : MonoBehaviour
     // Use this for initialization
     void Start ()
     {
-	
+        bombCount = 0;
 	}
 	
 	// Update is called once per frame

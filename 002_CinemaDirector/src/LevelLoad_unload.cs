@@ -10,11 +10,11 @@ public class LevelLoad_unload : MonoBehaviour
     {
         if (other.gameObject.tag == "Player")
         {
-            if (LevelLoadName!=string.Empty)
+            if (LevelLoadName!=string.Empty && !SceneManager.GetSceneByName(LevelLoadName).isLoaded)
             {
                 SceneManager.LoadSceneAsync(LevelLoadName, LoadSceneMode.Additive);
             }
-            if (LevelUnLoadName != string.Empty)
+            if (LevelUnLoadName != string.Empty && SceneManager.GetSceneByName(LevelUnLoadName).isLoaded)
             {
                SceneManager.UnloadSceneAsync(LevelUnLoadName);
             }

@@ -25,9 +25,9 @@ public class scrollButton : MonoBehaviour
         // the step infinite.
         n = Slides.Count - 1;
         ScrollStep = 1f / n;
-        // A mouse press, or no touch on a touch device, stops the eased scroll so the user can
+        // A mouse press, or a touch on a touch device, stops the eased scroll so the user can
         // drag freely.
-        if (Input.GetMouseButton(0) || (Input.touchSupported && Input.touchCount == 0))
+        if (Input.GetMouseButton(0) || (Input.touchSupported && Input.touchCount > 0))
         {
             ButtonClicked = false;
         }

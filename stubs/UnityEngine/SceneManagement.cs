@@ -25,12 +25,14 @@ namespace UnityEngine.SceneManagement
 	{
 		public string name { get; internal set; }
 		public int buildIndex { get; internal set; }
+		public bool isLoaded { get; internal set; }
 	}
 
 	public static class SceneManager
 	{
 		static readonly List<string> buildList = new List<string>();
 		static readonly List<AsyncOperation> pending = new List<AsyncOperation>();
+		static readonly HashSet<string> loaded = new HashSet<string>();
 		static string active, loading;
 
 		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
@@ -41,13 +43,16 @@ namespace UnityEngine.SceneManagement
 			buildList.Clear();
 			buildList.AddRange(sceneNames);
 			active = sceneNames[0];
+			loaded.Add(active);
 		}
 
 		internal static string sceneForNewObjects => loading ?? active;
 
 		public static Scene GetActiveScene() => Named(active);
 
-		static Scene Named(string name) => new Scene { name = name, buildIndex = buildList.IndexOf(name) };
+		public static Scene GetSceneByName(string name) => Named(name);
+
+		static Scene Named(string name) => new Scene { name = name, buildIndex = buildList.IndexOf(name), isLoaded = loaded.Contains(name) };
 
 		public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
 
@@ -64,6 +69,7 @@ namespace UnityEngine.SceneManagement
 		{
 			return Queue(() =>
 			{
+				loaded.Remove(sceneName);
 				foreach (GameObject go in GameObject.all.Where(g => g.scene == sceneName).ToArray())
 					go.DestroyTree();
 			});
@@ -85,7 +91,9 @@ namespace UnityEngine.SceneManagement
 				foreach (GameObject go in GameObject.all.Where(g => g.transform.parent == null && !g.Kept).ToArray())
 					go.DestroyTree();
 				active = sceneName;
+				loaded.Clear();
 			}
+			loaded.Add(sceneName);
 			loading = sceneName;
 			try
 			{
@@ -120,6 +128,7 @@ namespace UnityEngine.SceneManagement
 		{
 			buildList.Clear();
 			pending.Clear();
+			loaded.Clear();
 			active = loading = null;
 			sceneLoaded = null;
 		}
