@@ -509,8 +509,6 @@ public class gamecontroller : MonoBehaviour
 		int minutes = Mathf.FloorToInt (totalSeconds / 60f);
 		int seconds = Mathf.RoundToInt (totalSeconds % 60f);
 
-		string formatedSeconds = seconds.ToString ();
-
 		if (seconds == 60) {
 			seconds = 0;
 			minutes += 1;
@@ -600,8 +598,6 @@ public class gamecontroller : MonoBehaviour
 		int _cheatMinutes = Mathf.FloorToInt (CheatSec / 60f);
 		int _cheatSec = Mathf.RoundToInt (CheatSec % 60f);
 
-		string formatedSeconds = _cheatSec.ToString ();
-
 		if (_cheatSec == 60) {
 			_cheatSec = 0;
 			_cheatMinutes += 1;
@@ -613,8 +609,6 @@ public class gamecontroller : MonoBehaviour
 	{
 		int _cheatMinutes = Mathf.FloorToInt (CheatSec / 60f);
 		int _cheatSec     = Mathf.RoundToInt (CheatSec % 60f);
-
-		string formatedSeconds = _cheatSec.ToString ();
 
 		if (_cheatSec == 60) {
 			_cheatSec = 0;
