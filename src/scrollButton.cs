@@ -37,13 +37,13 @@ public class scrollButton : MonoBehaviour
 
             // Eases a fixed fraction of the remaining gap per frame, so the speed depends on frame
             // rate.
-            HorizontalScrollbar.GetComponent<Scrollbar>().value = Mathf.Lerp(HorizontalScrollbar.GetComponent<Scrollbar>().value, k, ButtonTransition);
+            HorizontalScrollbar.value = Mathf.Lerp(HorizontalScrollbar.value, k, ButtonTransition);
         }
     }
 
     public void NextButton()
     {
-        k = HorizontalScrollbar.GetComponent<Scrollbar>().value;
+        k = HorizontalScrollbar.value;
         // Steps from the current position rather than the last target, clamped to the scrollbar's
         // 0 to 1 range.
         k = Mathf.Clamp(k + ScrollStep, 0f, 1f);
@@ -51,7 +51,7 @@ public class scrollButton : MonoBehaviour
     }
     public void PreviousButton()
     {
-        k = HorizontalScrollbar.GetComponent<Scrollbar>().value;
+        k = HorizontalScrollbar.value;
         k = Mathf.Clamp(k - ScrollStep, 0f, 1f);
         ButtonClicked = true;
     }
