@@ -15,7 +15,7 @@ public class GhostAI : MonoBehaviour
     NavMeshAgent navmesh;
     public Transform[] WalkPoints;
     int WalkDestinationPoints;
-    bool ShoulMove;
+    bool ShouldMove;
     public Transform playerTransform;
     Animator anim;
     public float Timeleft = 5f;
@@ -41,12 +41,12 @@ public class GhostAI : MonoBehaviour
                 {
                     transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(playerTransform.position - transform.position), rotationSpeed * Time.deltaTime);
                     navmesh.speed = 0f;
-                    ShoulMove = false;
+                    ShouldMove = false;
                 }
-                else if (distance < 5f || ShoulMove)
+                else if (distance < 5f || ShouldMove)
                 {
                     print("ShouldMove");
-                    ShoulMove = true;
+                    ShouldMove = true;
                     navmesh.speed = 2f;
                     // remainingDistance is 0 before any destination is set, so the first near
                     // approach starts the walk.

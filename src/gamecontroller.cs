@@ -155,7 +155,7 @@ public class gamecontroller : MonoBehaviour
 		SceneManager.LoadScene ("St Alessandro", LoadSceneMode.Additive);
 	}
 
-	void UpdateRefelectionProbe()
+	void UpdateReflectionProbe()
 	{
 		if (reflectionProbe != null) {
 			foreach (ReflectionProbe reflection in reflectionProbe) {
@@ -168,7 +168,7 @@ public class gamecontroller : MonoBehaviour
 		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID",false);
 		// Reflection probes are rendered half a second after Start, once the additively loaded
 		// scenes can be in place.
-		Invoke ("UpdateRefelectionProbe", 0.5f);
+		Invoke ("UpdateReflectionProbe", 0.5f);
 
 		Player = GameObject.Find("Player");
 
