@@ -1,6 +1,6 @@
 // Small working replacements of the cutscene asset's classes that the scripts name (the asset is
 // not in this repository): a cutscene that Play starts and Skip ends, and the argument and revert
-// types of the first commit's delegates and interfaces.
+// types that the scripts' delegates and interfaces name.
 using System;
 using UnityEngine;
 
